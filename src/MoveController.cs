@@ -63,7 +63,7 @@ public class MoveController : MonoBehaviour {
 			}
 			if(swipeStarted ==true)
 			Squash();
-		if(Input.GetMouseButtonUp(0) && splitpause == 1 && Globals.Goal == 0 && Globals.OnPlatform == 1 && Globals.Looking == 0 && Globals.UIaction == 0) {
+		if(Input.GetMouseButtonUp(0) && swipeStarted == true && splitpause == 1 && Globals.Goal == 0 && Globals.OnPlatform == 1 && Globals.Looking == 0 && Globals.UIaction == 0) {
 			swipeStarted = false;
 			swipeEndPosition = Input.mousePosition;
 			swipeDirection = swipeEndPosition - swipeStartPosition;
@@ -130,7 +130,7 @@ public class MoveController : MonoBehaviour {
 						tempquat= 180;
 						Quaternion tempvec;
 						tempvec = transform.rotation;
-						tempvec.y = tempquat;
+						tempvec = Quaternion.Euler(0, tempquat, 0);
 						transform.rotation = tempvec;
 						
 						}	

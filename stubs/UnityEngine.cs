@@ -53,6 +53,14 @@ namespace UnityEngine {
 
 	public struct Quaternion {
 		public float x, y, z, w;
+
+		// Rotation by z, then x, then y degrees, as the engine orders Euler angles.
+		public static Quaternion Euler (float x, float y, float z) {
+			float cx = MathF.Cos(x * MathF.PI / 360), sx = MathF.Sin(x * MathF.PI / 360);
+			float cy = MathF.Cos(y * MathF.PI / 360), sy = MathF.Sin(y * MathF.PI / 360);
+			float cz = MathF.Cos(z * MathF.PI / 360), sz = MathF.Sin(z * MathF.PI / 360);
+			return new Quaternion { x = sx * cy * cz + cx * sy * sz, y = cx * sy * cz - sx * cy * sz, z = cx * cy * sz - sx * sy * cz, w = cx * cy * cz + sx * sy * sz };
+		}
 	}
 
 	public static class Mathf {
