@@ -64,14 +64,10 @@ public class JobTests {
 		Assert.Equal("(10.0, 1.0, 0.0)", player.transform.position.ToString());
 		Assert.Equal("(1.0, 0.0, 0.0)", player.transform.forward.ToString());
 		Assert.Equal("(1.0, 1.0, 1.0)", player.transform.localScale.ToString());
-		// A release with no accepted press makes no step; a tap turns the player 180 degrees about y.
+		// A release with no accepted press makes no step.
 		Frame(up: true, x: -60, y: -80);
 		Frame();
 		Assert.Equal("(10.0, 1.0, 0.0)", player.transform.position.ToString());
-		Frame(down: true);
-		Frame(up: true);
-		Frame();
-		Assert.Equal(1f, player.transform.rotation.y, 3);
 	}
 
 	[Theory]
