@@ -126,12 +126,7 @@ public class MoveController : MonoBehaviour {
 						moveTime = 0;
 					}
 					if(swipeDirection.x == 0 && swipeDirection.z == 0){
-						int tempquat;
-						tempquat= 180;
-						Quaternion tempvec;
-						tempvec = transform.rotation;
-						tempvec = Quaternion.Euler(0, tempquat, 0);
-						transform.rotation = tempvec;
+						transform.rotation = Quaternion.Euler(0, 180, 0);
 						
 						}	
 				}
